@@ -43,6 +43,7 @@ void Awake(){
 		for( int i=1; i<=levelVar; i++) 
 		{
 		GameObject.Find("lock"+i).GetComponent<SpriteRenderer>().enabled=false;
+		GameObject.Find(""+i).GetComponent<tk2dButton>().enabled=true;
 		}
 		
 		

@@ -165,6 +165,16 @@ public class experiment4Script : MonoBehaviour
 		LoadingScene.SceneNumber = 11;///sets the value of SceneNumber to 11
 	}
 
+	/*method for nextBtn*/
+	IEnumerator nextBtn ()
+	{
+		GameObject.Find ("nextBtn").GetComponent<tk2dButton> ().enabled = false;///disables the 2d tool toolkit button to avoid multiple reactions
+		GameObject.Find ("slide").GetComponent<AudioSource> ().Play ();///audio to indicate that the button has been pressed
+		yield return new WaitForSeconds (0.3f);///wait for some specific amount of seconds
+		Application.LoadLevel ("loadingScene");///loads the "loadingScene"
+		LoadingScene.SceneNumber = 5;///sets the value of SceneNumber to the next experiment, 5
+	}
+
 	/*method for moreFun*/
 	IEnumerator moreFun ()
 	{

@@ -125,6 +125,14 @@ public class experiment2 : MonoBehaviour {
 		
 	} 
 
+		IEnumerator nextBtn(){
+			GameObject.Find ("nextBtn").GetComponent<tk2dButton> ().enabled = false;
+			GameObject.Find ("slide").GetComponent<AudioSource> ().Play ();
+			yield return new WaitForSeconds (0.3f);
+			Application.LoadLevel ("loadingScene");
+			LoadingScene.SceneNumber = 3;
+	}
+
 		IEnumerator moreFun(){
 			GameObject.Find ("slide").GetComponent<AudioSource> ().Play ();
 			yield return new WaitForSeconds (0.3f);

@@ -127,6 +127,15 @@ public class experiment3 : MonoBehaviour
 		LoadingScene.SceneNumber = 11;
 	}
 	
+	IEnumerator nextBtn()
+	{
+		GameObject.Find("nextBtn").GetComponent<tk2dButton>().enabled = false;
+		GameObject.Find("slide").GetComponent<AudioSource>().Play();
+		yield return new WaitForSeconds(0.3f);
+		Application.LoadLevel("loadingScene");
+		LoadingScene.SceneNumber = 4;
+	}
+	
 	IEnumerator moreFun()
 	{
 		GameObject.Find("slide").GetComponent<AudioSource>().Play();

@@ -257,6 +257,14 @@ public class experiment8 : MonoBehaviour {
 		Application.LoadLevel("loadingScene");
 		LoadingScene.SceneNumber = 11;
 	}
+	IEnumerator nextBtn ()
+	{
+		GameObject.Find("nextBtn").GetComponent<tk2dButton>().enabled = false;
+		GameObject.Find("slide").GetComponent<AudioSource>().Play();
+		yield return new WaitForSeconds(0.3f);
+		Application.LoadLevel("loadingScene");
+		LoadingScene.SceneNumber = 11;
+	}
 	
 	IEnumerator moreFun () 
 	{

@@ -134,6 +134,12 @@ public class experiment6 : MonoBehaviour {
 		yield return new WaitForSeconds(0.3f);
 		Application.LoadLevel ("loadingScene");LoadingScene.SceneNumber=11;
 	}
+	IEnumerator nextBtn(){
+		GameObject.Find ("nextBtn").GetComponent<tk2dButton>().enabled = false;
+		GameObject.Find ("slide").GetComponent<AudioSource>().Play ();
+		yield return new WaitForSeconds(0.3f);
+		Application.LoadLevel ("loadingScene");LoadingScene.SceneNumber=7;
+	}
 	IEnumerator moreFun(){
 		GameObject.Find ("slide").GetComponent<AudioSource>().Play ();
 		yield return new WaitForSeconds(0.3f);

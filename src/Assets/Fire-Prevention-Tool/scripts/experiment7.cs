@@ -124,6 +124,12 @@ public class experiment7 : MonoBehaviour {
 		yield return new WaitForSeconds(0.3f);
 		Application.LoadLevel ("loadingScene");LoadingScene.SceneNumber=11;
 	}
+	IEnumerator nextBtn(){
+		GameObject.Find ("nextBtn").GetComponent<tk2dButton>().enabled = false;
+		GameObject.Find ("slide").GetComponent<AudioSource>().Play ();
+		yield return new WaitForSeconds(0.3f);
+		Application.LoadLevel ("loadingScene");LoadingScene.SceneNumber=8;
+	}
 	IEnumerator moreFun(){
 		GameObject.Find ("slide").GetComponent<AudioSource>().Play ();
 		yield return new WaitForSeconds(0.3f);

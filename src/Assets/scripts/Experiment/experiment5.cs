@@ -113,6 +113,14 @@ public class experiment5 : MonoBehaviour {
 		LoadingScene.SceneNumber=11;
 	}
 	
+	IEnumerator nextBtn () {
+		GameObject.Find("nextBtn").GetComponent<tk2dButton>().enabled=false;
+		GameObject.Find("slide").GetComponent<AudioSource>().Play();
+		yield return new WaitForSeconds(0.3f);
+		Application.LoadLevel("loadingScene");
+		LoadingScene.SceneNumber=6;
+	}
+	
 	IEnumerator moreFun () {
 		GameObject.Find("slide").GetComponent<AudioSource>().Play();
 		yield return new WaitForSeconds(0.3f);
