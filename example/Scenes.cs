@@ -8,7 +8,7 @@ public static class Scenes
 {
 	static readonly string[] instructions = {
 		"",
-		"Let us write a secret message with milk!",
+		"",
 		"Draw on the paper with the marker and let the sun and water do the rest.",
 		"Tie the rubber bands around the melon, one by one.",
 		"Fill the bag with water and push a pencil through it.",
