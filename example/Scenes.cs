@@ -18,7 +18,7 @@ public static class Scenes
 		"Make a sugar snake with a little chemistry.",
 	};
 
-	static readonly string[] results = {
+	public static readonly string[] results = {
 		"",
 		"The milk burns before the paper: the secret writing appears!",
 		"The sun's heat and the water made the paper burn.",

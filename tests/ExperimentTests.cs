@@ -28,16 +28,6 @@ public class ExperimentTests
 			"drag spoon1 onto jarCollider", "wait 4", "click jarCap", "wait 12" },
 	};
 
-	static readonly string[] ends = { null, "candle1", "wateBottleCollider", "ribbonCollider", "pencilCollider", "baloonCollider", "experiment6", "screwCollider", "experiment8" };
-
-	static string Result (int n)
-	{
-		foreach (Component component in Player.ComponentsOf (Game.Find (ends [n])))
-			if (component is MonoBehaviour && component.GetType ().GetField ("result") != null)
-				return (string)component.GetType ().GetField ("result").GetValue (component);
-		return null;
-	}
-
 	// Each experiment from its scene's start to its end, then nextBtn on to the next one.
 	[Theory]
 	[InlineData (1)]
@@ -52,7 +42,7 @@ public class ExperimentTests
 		Game.Start ("" + n);
 		Game.Play ("wait 10");
 		Game.Play (steps [n]);
-		Game.AssertDone (Result (n));
+		Game.AssertDone (Scenes.results [n]);
 		Game.Play ("click nextBtn", "wait 1.5");
 		Assert.Equal (n < 8 ? "" + (n + 1) : "11", Player.Scene);
 	}
@@ -66,12 +56,12 @@ public class ExperimentTests
 		for (int i = 1; i < 320; i++)
 			Game.Play ("drag openMarker onto dot" + i);
 		Game.Play ("wait 10");
-		Assert.NotNull (Game.Find ("openMarker").GetComponent<Drag> ());
-		Assert.Null (Game.Find ("waterBottle").GetComponent<Drag> ());
+		Assert.NotNull (GameObject.Find ("openMarker").GetComponent<Drag> ());
+		Assert.Null (GameObject.Find ("waterBottle").GetComponent<Drag> ());
 		Game.Play ("drag openMarker onto dot320", "wait 8");
-		Assert.Null (Game.Find ("openMarker").GetComponent<Drag> ());
+		Assert.Null (GameObject.Find ("openMarker").GetComponent<Drag> ());
 		Game.Play ("drag waterBottle onto wateBottleCollider", "wait 40");
-		Game.AssertDone (Result (2));
+		Game.AssertDone (Scenes.results [2]);
 	}
 
 	[Fact]
@@ -79,10 +69,10 @@ public class ExperimentTests
 	{
 		Game.Start ("1");
 		Game.Play (steps [1] [0..14]);
-		Vector3 before = Game.Find ("lighter").transform.position;
+		Vector3 before = GameObject.Find ("lighter").transform.position;
 		Game.Play ("drag lighter onto candle1", "wait 12");
-		Assert.Equal (before.x, Game.Find ("lighter").transform.position.x);
-		Assert.True (Game.Find ("candle1").GetComponent<BoxCollider> ().enabled);
+		Assert.Equal (before.x, GameObject.Find ("lighter").transform.position.x);
+		Assert.True (GameObject.Find ("candle1").GetComponent<BoxCollider> ().enabled);
 		Assert.Equal (0, PlayerPrefs.GetInt ("levelCheck"));
 	}
 
@@ -94,7 +84,7 @@ public class ExperimentTests
 		Game.Play ("wait 10", "drag smallMealon onto mealonCollider", "wait 3", "drag ribon5 onto ribbonCollider", "wait 12");
 		Assert.Equal (0, PlayerPrefs.GetInt ("levelCheck"));
 		Game.Play ("drag ribon2 onto ribbonCollider", "wait 12");
-		Game.AssertDone (Result (3));
+		Game.AssertDone (Scenes.results [3]);
 	}
 
 	[Fact]
@@ -103,10 +93,10 @@ public class ExperimentTests
 		Game.Start ("8");
 		Game.Play ("wait 10");
 		Game.Play (steps [8] [0..6]);
-		Assert.Equal (-1.54f, Game.Find ("jarCap").transform.localPosition.x, 3);
+		Assert.Equal (-1.54f, GameObject.Find ("jarCap").transform.localPosition.x, 3);
 		Assert.True (Game.On ("flaskCap"));
 		Assert.Equal (0, PlayerPrefs.GetInt ("levelCheck"));
-		Assert.False (Game.Find ("workDoneParticles").GetComponent<ParticleSystem> ().isPlaying);
+		Assert.False (GameObject.Find ("workDoneParticles").GetComponent<ParticleSystem> ().isPlaying);
 	}
 
 	[Fact]
@@ -116,7 +106,7 @@ public class ExperimentTests
 		Game.Play ("wait 10", "click menuBtn", "wait 1.5");
 		Assert.True (Game.On ("homeBtn"));
 		Assert.True (Game.On ("moreGames"));
-		Assert.Equal (-0.73f, Game.Find ("homeBtn").transform.localPosition.x, 3);
+		Assert.Equal (-0.73f, GameObject.Find ("homeBtn").transform.localPosition.x, 3);
 		string printed = Game.Printed (() => Game.Play ("click moreGames", "wait 0.5"));
 		Assert.Contains ("open https://play.google.com/store/apps/details?id=com.samplegames", printed);
 		Game.Play ("click volumeOffBtn");

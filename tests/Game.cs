@@ -35,14 +35,9 @@ static class Game
 		return printed.ToString ();
 	}
 
-	public static GameObject Find (string name)
-	{
-		return GameObject.Find (name);
-	}
-
 	public static bool On (string button)
 	{
-		return Find (button).GetComponent<tk2dButton> ().enabled;
+		return GameObject.Find (button).GetComponent<tk2dButton> ().enabled;
 	}
 
 	// The end of an experiment: progress one higher, particles, the result text, nextBtn on.
@@ -50,8 +45,8 @@ static class Game
 	{
 		Assert.Equal (1, PlayerPrefs.GetInt ("level"));
 		Assert.Equal (1, PlayerPrefs.GetInt ("levelCheck"));
-		Assert.True (Find ("workDoneParticles").GetComponent<ParticleSystem> ().isPlaying);
-		Assert.Equal (result, Find ("Text1").GetComponent<Text> ().text);
+		Assert.True (GameObject.Find ("workDoneParticles").GetComponent<ParticleSystem> ().isPlaying);
+		Assert.Equal (result, GameObject.Find ("Text1").GetComponent<Text> ().text);
 		Assert.True (On ("nextBtn"));
 	}
 }

@@ -19,10 +19,10 @@ public class StartTests
 	{
 		Game.Start ("0");
 		Player.Run (3f);
-		Assert.True (Game.Find ("bgSound").GetComponent<AudioSource> ().isPlaying);
-		Assert.Equal (-3.73f, Game.Find ("table").transform.localPosition.y, 3);
-		Assert.Equal (-2.87f, Game.Find ("character2").transform.localPosition.x, 3);
-		Assert.Equal (1f, Game.Find ("play").transform.localScale.x, 3);
+		Assert.True (GameObject.Find ("bgSound").GetComponent<AudioSource> ().isPlaying);
+		Assert.Equal (-3.73f, GameObject.Find ("table").transform.localPosition.y, 3);
+		Assert.Equal (-2.87f, GameObject.Find ("character2").transform.localPosition.x, 3);
+		Assert.Equal (1f, GameObject.Find ("play").transform.localScale.x, 3);
 	}
 
 	[Fact]
@@ -30,8 +30,8 @@ public class StartTests
 	{
 		Game.Start ("0");
 		Game.Play ("click volumeOnBtn");
-		Assert.False (Game.Find ("slide").GetComponent<AudioSource> ().isPlaying);
-		Assert.True (Game.Find ("volumeOffBtn").GetComponent<SpriteRenderer> ().enabled);
+		Assert.False (GameObject.Find ("slide").GetComponent<AudioSource> ().isPlaying);
+		Assert.True (GameObject.Find ("volumeOffBtn").GetComponent<SpriteRenderer> ().enabled);
 
 		Game.Play ("click volumeOffBtn");
 		Assert.Equal (0f, AudioListener.volume);
@@ -73,8 +73,8 @@ public class StartTests
 		PlayerPrefs.SetInt ("levelCheck", levelCheck);
 		Player.Load ("11");
 		Assert.Equal (open, PlayerPrefs.GetInt ("level"));
-		Assert.False (Game.Find ("lock" + open).GetComponent<SpriteRenderer> ().enabled);
-		Assert.True (Game.Find ("lock" + (open + 1)).GetComponent<SpriteRenderer> ().enabled);
+		Assert.False (GameObject.Find ("lock" + open).GetComponent<SpriteRenderer> ().enabled);
+		Assert.True (GameObject.Find ("lock" + (open + 1)).GetComponent<SpriteRenderer> ().enabled);
 		Assert.True (Game.On ("" + open));
 		Assert.False (Game.On ("" + (open + 1)));
 	}
@@ -85,19 +85,19 @@ public class StartTests
 		Game.Start ("11");
 		Assert.False (Game.On ("backBtn"));
 		Game.Play ("click nextBtn", "wait 1");
-		Assert.Equal (-7.96f, Game.Find ("level1").transform.localPosition.x, 3);
-		Assert.Equal (0.074f, Game.Find ("level2").transform.localPosition.x, 3);
+		Assert.Equal (-7.96f, GameObject.Find ("level1").transform.localPosition.x, 3);
+		Assert.Equal (0.074f, GameObject.Find ("level2").transform.localPosition.x, 3);
 		Assert.True (Game.On ("backBtn"));
 		Assert.False (Game.On ("2"));
 		for (int i = 2; i <= 7; i++)
 			Game.Play ("click nextBtn", "wait 1");
 		Assert.False (Game.On ("nextBtn"));
-		Assert.Equal (0.5f, Game.Find ("nextBtn").GetComponent<SpriteRenderer> ().color.a);
+		Assert.Equal (0.5f, GameObject.Find ("nextBtn").GetComponent<SpriteRenderer> ().color.a);
 		for (int i = 7; i >= 1; i--)
 			Game.Play ("click backBtn", "wait 1");
-		Assert.Equal (0.074f, Game.Find ("level1").transform.localPosition.x, 3);
+		Assert.Equal (0.074f, GameObject.Find ("level1").transform.localPosition.x, 3);
 		Assert.False (Game.On ("backBtn"));
-		Assert.Equal (0.5f, Game.Find ("backBtn").GetComponent<SpriteRenderer> ().color.a);
+		Assert.Equal (0.5f, GameObject.Find ("backBtn").GetComponent<SpriteRenderer> ().color.a);
 		Assert.True (Game.On ("nextBtn"));
 	}
 
