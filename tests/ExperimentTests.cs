@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -10,7 +11,9 @@ public class ExperimentTests
 			"drag milk onto milkCollider", "wait 3", "drag candle onto candleCollider", "wait 3", "click milk1", "wait 3",
 			"drag stick onto glassMilk", "wait 2", "drag stick onto writingCollider", "wait 1", "drag stick onto table", "wait 1",
 			"drag lighter onto candle1", "wait 12" },
-		null,
+		new[] { "drag paper onto paperCollider", "wait 3", "drag water onto bottleCollider", "wait 3" }
+			.Concat (Enumerable.Range (1, 320).Select (i => "drag openMarker onto dot" + i))
+			.Concat (new[] { "wait 8", "drag waterBottle onto wateBottleCollider", "wait 40" }).ToArray (),
 		new[] { "drag smallMealon onto mealonCollider", "wait 3", "drag ribon3 onto ribbonCollider", "wait 3", "drag ribon1 onto ribbonCollider", "wait 3",
 			"drag ribon4 onto ribbonCollider", "wait 3", "drag ribon2 onto ribbonCollider", "wait 3", "drag ribon5 onto ribbonCollider", "wait 12" },
 		new[] { "drag stand onto standCollider", "wait 3", "drag flask onto flaskCollider", "wait 3", "drag bag onto bagCollider", "wait 3",
@@ -45,6 +48,27 @@ public class ExperimentTests
 		Game.AssertDone (Scenes.results [n]);
 		Game.Play ("click nextBtn", "wait 1.5");
 		Assert.Equal (n < 8 ? "" + (n + 1) : "11", Player.Scene);
+	}
+
+	// A cleared experiment played again to its end opens no further level.
+	[Theory]
+	[InlineData (1)]
+	[InlineData (2)]
+	[InlineData (3)]
+	[InlineData (4)]
+	[InlineData (5)]
+	[InlineData (6)]
+	[InlineData (7)]
+	[InlineData (8)]
+	public void AReplayedExperimentOpensNoFurtherLevel (int n)
+	{
+		Game.Start ("" + n);
+		PlayerPrefs.SetInt ("level", n + 1);
+		PlayerPrefs.SetInt ("levelCheck", n);
+		Game.Play ("wait 10");
+		Game.Play (steps [n]);
+		Assert.True (Game.On ("nextBtn"));
+		Assert.Equal (n + 1, PlayerPrefs.GetInt ("level"));
 	}
 
 	// The marker's work ends at the 320th dot and not before.

@@ -79,6 +79,21 @@ public class StartTests
 		Assert.False (Game.On ("" + (open + 1)));
 	}
 
+	// All eight cleared leaves the level at 9: every level opens, and no ninth lock or button,
+	// which the scene lacks, is looked up.
+	[Fact]
+	public void AllLevelsOpenOnceAllEightAreCleared ()
+	{
+		Game.Start ("0");
+		PlayerPrefs.SetInt ("level", 9);
+		PlayerPrefs.SetInt ("levelCheck", 8);
+		Player.Load ("11");
+		Game.Play ("click nextBtn", "wait 1", "click backBtn", "wait 1");
+		for (int i = 1; i <= 8; i++)
+			Assert.True (Game.On ("" + i));
+		Assert.DoesNotContain (GameObject.FindGameObjectsWithTag ("Untagged"), item => item.name == "lock9" || item.name == "9");
+	}
+
 	[Fact]
 	public void ArrowsSlideThePanelsAndStopAtBothEnds ()
 	{

@@ -40,7 +40,7 @@ void Awake(){
 		
 		
 		
-		for( int i=1; i<=levelVar; i++) 
+		for( int i=1; i<=levelVar && i<=8; i++) 
 		{
 		GameObject.Find("lock"+i).GetComponent<SpriteRenderer>().enabled=false;
 		GameObject.Find(""+i).GetComponent<tk2dButton>().enabled=true;
@@ -83,7 +83,7 @@ void Awake(){
 		iTween.MoveTo(GameObject.Find("down"),iTween.Hash("y",-4.6f,"time",1f,"easetype",iTween.EaseType.easeInElastic,"islocal",true));
 		yield return new WaitForSeconds(0.4f);
 		GameObject.Find("spring").GetComponent<AudioSource>().Play();        
-    	for (int i=1; i<=levelVar; i++)
+    	for (int i=1; i<=levelVar && i<=8; i++)
 		{
 		GameObject.Find(""+i).GetComponent<tk2dButton>().enabled=true;
 		}  
@@ -114,7 +114,7 @@ void Awake(){
 		iTween.MoveTo(GameObject.Find("down"),iTween.Hash("y",-4.6f,"time",1f,"easetype",iTween.EaseType.easeInElastic,"islocal",true));
 		yield return new WaitForSeconds(0.4f);
 		GameObject.Find("spring").GetComponent<AudioSource>().Play();
-		for (int i=1; i<=levelVar; i++)
+		for (int i=1; i<=levelVar && i<=8; i++)
 		{
 		GameObject.Find(""+i).GetComponent<tk2dButton>().enabled=true;
 		}     

@@ -174,7 +174,7 @@ public class experiment3Collider : MonoBehaviour
 		yield return new WaitForSeconds(1f);
 		GameObject.Find ("workDoneParticles").GetComponent<ParticleSystem> ().Play ();
 		int okay = PlayerPrefs.GetInt ("level");
-		okay++;
+		if (okay <= 3) okay++;
 		PlayerPrefs.SetInt ("level", okay);
 		int check = PlayerPrefs.GetInt ("levelCheck");
 		check++;

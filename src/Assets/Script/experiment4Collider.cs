@@ -165,7 +165,7 @@ public class experiment4Collider : MonoBehaviour
 			GameObject.Find ("fireBurnSound").GetComponent<AudioSource> ().Stop ();///stops the fire sound
 			GameObject.Find ("workDoneParticles").GetComponent<ParticleSystem> ().Play ();///plays the particle effect on gameObject
 			int okay = PlayerPrefs.GetInt ("level");///getting the integer value from playerprefs
-			okay++;///increments the value of okay by one
+			if (okay <= 4) okay++;///increments the value of okay by one, unless this level was cleared before
 			PlayerPrefs.SetInt ("level", okay);///Setting the new value of "level" to the playerprefs so that it could be accessed through all the scenes
 			int check = PlayerPrefs.GetInt ("levelCheck");///getting the integer value from playerprefs
 			check++;///increments the value of check by one

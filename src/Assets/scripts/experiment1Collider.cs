@@ -156,7 +156,7 @@ public class experiment1Collider : MonoBehaviour {
 
 
 						int okay = PlayerPrefs.GetInt ("level");
-						okay++;
+						if (okay <= 1) okay++;
 						PlayerPrefs.SetInt ("level", okay);
 						int check = PlayerPrefs.GetInt ("levelCheck");
 						check++;

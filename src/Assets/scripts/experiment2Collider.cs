@@ -119,7 +119,7 @@ public class experiment2Collider : MonoBehaviour
 			GameObject.Find("workDoneParticles").GetComponent<ParticleSystem>().Play();
 			
 			int okay = PlayerPrefs.GetInt("level");
-			okay++;
+			if(okay <= 2) okay++;
             PlayerPrefs.SetInt("level", okay);
 			
 			int check = PlayerPrefs.GetInt("levelCheck");

@@ -64,7 +64,7 @@ public class experiment8 : MonoBehaviour {
 			{
 				cell.GetComponent<SpriteRenderer>().color = new Color(1,1,1,i);
 			}
-			if(i>=0.2f)
+			if(i>=0.2f && !GameObject.Find("glueSound").GetComponent<AudioSource>().isPlaying)
 			{
 				GameObject.Find("1").GetComponent<SpriteRenderer>().enabled = false;
 				GameObject.Find("glueSound").GetComponent<AudioSource>().Play();
@@ -137,7 +137,7 @@ public class experiment8 : MonoBehaviour {
 			}
 			GameObject.Find("workDoneParticles").GetComponent<ParticleSystem>().Play();
 				int okay = PlayerPrefs.GetInt("level");
-				okay++;
+				if(okay <= 8) okay++;
 				PlayerPrefs.SetInt("level",okay);
 				int check =PlayerPrefs.GetInt("levelCheck");
 				check++;

@@ -108,7 +108,7 @@ public class experiment7Collider : MonoBehaviour {
 				GameObject.Find ("workDoneParticles").GetComponent<ParticleSystem>().Play();
 				
 				int check = PlayerPrefs.GetInt("level");
-				check++;
+				if(check <= 7) check++;
 				PlayerPrefs.SetInt("level", check);
 				
 				int checkLevel = PlayerPrefs.GetInt("levelCheck");

@@ -58,7 +58,7 @@ public class experiment6 : MonoBehaviour {
 		GameObject.Find ("suckSound").GetComponent<AudioSource>().Play ();
 		yield return new WaitForSeconds(2);
 		GameObject.Find ("workDoneParticles").GetComponent<ParticleSystem>().Play ();
-		int okay = PlayerPrefs.GetInt ("level");okay++;PlayerPrefs.SetInt ("level",okay);
+		int okay = PlayerPrefs.GetInt ("level");if(okay <= 6) okay++;PlayerPrefs.SetInt ("level",okay);
 		int check = PlayerPrefs.GetInt ("levelCheck");check++;PlayerPrefs.SetInt ("levelCheck",check);
 		StartCoroutine (AnimateText1 (result));
 

@@ -106,7 +106,7 @@ public class experiment5Collider : MonoBehaviour
 			for(float i = 0f; i <= 1f; i+= 0.01f)
 			{
 				GameObject.Find("glueParticle").GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, i);
-				if( i >= 0.65)
+				if( i >= 0.65 && !GameObject.Find("glueSound").GetComponent<AudioSource>().isPlaying)
 				{
 					GameObject.Find("glueSound").GetComponent<AudioSource>().Play();
 				}
@@ -214,7 +214,7 @@ public class experiment5Collider : MonoBehaviour
             GameObject.Find("workDoneParticles").GetComponent<ParticleSystem>().Play();
             GameObject.Find("waterDrops").GetComponent<AudioSource>().Play();
             int okay = PlayerPrefs.GetInt("level");
-            okay = okay + 1;
+            if(okay <= 5) okay = okay + 1;
             PlayerPrefs.SetInt("level", okay);
             int check = PlayerPrefs.GetInt("levelCheck");
             check = check + 1;
