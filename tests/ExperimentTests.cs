@@ -76,15 +76,14 @@ public class ExperimentTests
 	public void Experiment2PlaysToItsEndOnceAllDotsAreMarked ()
 	{
 		Game.Start ("2");
-		Game.Play ("wait 10", "drag paper onto paperCollider", "wait 3", "drag water onto bottleCollider", "wait 3");
-		for (int i = 1; i < 320; i++)
-			Game.Play ("drag openMarker onto dot" + i);
+		Game.Play ("wait 10");
+		Game.Play (steps [2] [0..323]);
 		Game.Play ("wait 10");
 		Assert.NotNull (GameObject.Find ("openMarker").GetComponent<Drag> ());
 		Assert.Null (GameObject.Find ("waterBottle").GetComponent<Drag> ());
-		Game.Play ("drag openMarker onto dot320", "wait 8");
+		Game.Play (steps [2] [323..325]);
 		Assert.Null (GameObject.Find ("openMarker").GetComponent<Drag> ());
-		Game.Play ("drag waterBottle onto wateBottleCollider", "wait 40");
+		Game.Play (steps [2] [325..]);
 		Game.AssertDone (Scenes.results [2]);
 	}
 
