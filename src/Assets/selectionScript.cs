@@ -9,7 +9,6 @@ public class selectionScript  : MonoBehaviour {
     int gameLevels=0;
 	
 	int levelVar;
-	int temporaryCount=1;
 	
 	
 void Awake(){

@@ -7,10 +7,9 @@ public class experiment2 : MonoBehaviour {
 	bool menuFlag;
 	int menuTemp;
 	public string str;
-	string temp = "";
 
 	IEnumerator Start () {
-				Camera.main.aspect = (float)3/(float)2;
+				Camera.main.aspect = 1.5f;
 				DorbeVan.ShowAddBanner (DorbeVan.TeldetixAdPostion.TopCenter);
 				yield return new WaitForSeconds (.5f);
 				StartCoroutine (AnimateText (str));

@@ -7,7 +7,6 @@ public class experiment3 : MonoBehaviour
 	bool menuFlag;
 	int menuTemp;
 	public string str;
-	private string temp = string.Empty;
 	// Use this for initialization
 	IEnumerator Start ()
 	{

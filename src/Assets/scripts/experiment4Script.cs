@@ -5,7 +5,6 @@ using UnityEngine.UI;
 public class experiment4Script : MonoBehaviour
 {
 
-	private string temp = string.Empty;///declares an empty string
 	public GameObject openZip;///declaring a object of type GameObject which opens the zip of the bag
 	private bool menuFlag;///declaring a boolen variable which will take care of menu
 	private int menuTemp;///declaring an integer variable which will decide the volume On or Off

@@ -6,7 +6,6 @@ public class experiment5 : MonoBehaviour {
 	private bool menuFlag;
 	private int menuTemp;
 	public string str;
-	private string temp = string.Empty;
 	
 	 IEnumerator Start () {
 		

@@ -6,7 +6,6 @@ public class experiment6 : MonoBehaviour {
 	private bool menuFlag;
 	private int menuTemp;
 	public string str;
-	private string temp = string.Empty;
 	public string result;
 
 	// Use this for initialization

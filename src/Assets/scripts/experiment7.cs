@@ -6,7 +6,6 @@ public class experiment7 : MonoBehaviour {
 	private bool menuFlag;
 	private int menuTemp;
 	public string str;
-	private string temp = string.Empty;
 
 	// Use this for initialization
 	IEnumerator Start () {

@@ -10,7 +10,6 @@ public class experiment8 : MonoBehaviour {
 	int menuTemp;
 	public string str;
 	public string result; 
-	private string temp = string.Empty;
 
 	// Use this for initialization
 	IEnumerator Start () {
