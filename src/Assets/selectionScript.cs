@@ -6,7 +6,7 @@ public class selectionScript  : MonoBehaviour {
 	
 	
 	public GameObject[] levels;
-    int gameLevels=0;
+    int shownLevel=0;
 	
 	int levelVar;
 	
@@ -14,7 +14,7 @@ public class selectionScript  : MonoBehaviour {
 void Awake(){
 		
 		
-		gameLevels=0;
+		shownLevel=0;
 		GameObject.Find("backBtn").GetComponent<SpriteRenderer>().color = new Color(1f,1f,1f,.5f);
 		GameObject.Find("backBtn").GetComponent<tk2dButton>().enabled=false;
 		
@@ -28,8 +28,7 @@ void Awake(){
 		int levelCheck =PlayerPrefs.GetInt("levelCheck");
 		
 		
-		if(levelCheck==0){levelVar=0; levelVar+=	1;   }
-		if(levelCheck>=1){levelVar=levelVar;   }
+		if(levelCheck==0){levelVar=1;   }
 		
    
 		
@@ -64,10 +63,10 @@ void Awake(){
 		GameObject.Find("click").GetComponent<AudioSource>().Play();
 		GameObject.Find("spring").GetComponent<AudioSource>().Play();
 		GameObject.Find("backBtn").GetComponent<tk2dButton>().enabled=true;
-		iTween.MoveTo(levels[gameLevels],iTween.Hash("x",-7.96f,"time",0.5f,"easetype",iTween.EaseType.easeInOutElastic,"islocal",true));
-		gameLevels++;
-		iTween.MoveTo(levels[gameLevels],iTween.Hash("x",0.074f,"time",0.5f,"easetype",iTween.EaseType.easeInOutElastic,"islocal",true));
-		 	if(gameLevels!=7){
+		iTween.MoveTo(levels[shownLevel],iTween.Hash("x",-7.96f,"time",0.5f,"easetype",iTween.EaseType.easeInOutElastic,"islocal",true));
+		shownLevel++;
+		iTween.MoveTo(levels[shownLevel],iTween.Hash("x",0.074f,"time",0.5f,"easetype",iTween.EaseType.easeInOutElastic,"islocal",true));
+		 	if(shownLevel!=7){
 		GameObject.Find("nextBtn").GetComponent<SpriteRenderer>().color = new Color(1f,1f,1f,1f);
 		GameObject.Find("backBtn").GetComponent<SpriteRenderer>().color = new Color(1f,1f,1f,1f);
 		GameObject.Find("backBtn").GetComponent<tk2dButton>().enabled=true;
@@ -94,10 +93,10 @@ void Awake(){
 		iTween.MoveTo(GameObject.Find("down"),iTween.Hash("y",-5.39f,"time",0.5f,"easetype",iTween.EaseType.easeOutElastic,"islocal",true));
 		GameObject.Find("spring").GetComponent<AudioSource>().Play();
 		GameObject.Find("click").GetComponent<AudioSource>().Play();
-		iTween.MoveTo(levels[gameLevels],iTween.Hash("x",8.68f,"time",0.5f,"easetype",iTween.EaseType.easeInOutElastic,"islocal",true));
-		gameLevels--;
-		iTween.MoveTo(levels[gameLevels],iTween.Hash("x",0.074f,"time",0.5f,"easetype",iTween.EaseType.easeInOutElastic,"islocal",true));
-		if(gameLevels!=0){
+		iTween.MoveTo(levels[shownLevel],iTween.Hash("x",8.68f,"time",0.5f,"easetype",iTween.EaseType.easeInOutElastic,"islocal",true));
+		shownLevel--;
+		iTween.MoveTo(levels[shownLevel],iTween.Hash("x",0.074f,"time",0.5f,"easetype",iTween.EaseType.easeInOutElastic,"islocal",true));
+		if(shownLevel!=0){
 		GameObject.Find("backBtn").GetComponent<SpriteRenderer>().color = new Color(1f,1f,1f,1f);
 		GameObject.Find("nextBtn").GetComponent<SpriteRenderer>().color = new Color(1f,1f,1f,1f);
 		GameObject.Find("backBtn").GetComponent<tk2dButton>().enabled=true;
