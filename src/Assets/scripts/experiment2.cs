@@ -5,7 +5,7 @@ using UnityEngine.UI;
 public class experiment2 : MonoBehaviour {
 
 	bool menuFlag;
-	int menuTemp;
+	int volume;
 	public string str;
 
 	IEnumerator Start () {
@@ -37,7 +37,7 @@ public class experiment2 : MonoBehaviour {
 
 				iTween.MoveTo(GameObject.Find("table"), iTween.Hash("y",-3.56f, "time", 1f, "easetype", iTween.EaseType.easeInOutElastic, "islocal", true));
 				yield return new WaitForSeconds(0.2f);
-				menuTemp = 1;
+				volume = 1;
 				menuFlag = false;
 				iTween.ScaleTo(GameObject.Find("buttons"), iTween.Hash("x",1f,"y",1f, "time", 2f, "easetype", iTween.EaseType.easeInOutElastic,"islocal",true));
 				iTween.MoveTo(GameObject.Find("leftSide3"), iTween.Hash("y",0f,"time", 2f, "easetype",  iTween.EaseType.easeInOutElastic,"islocal",true));
@@ -68,10 +68,10 @@ public class experiment2 : MonoBehaviour {
 
 				GameObject.Find ("moreGames").GetComponent<tk2dButton> ().enabled = true;
 
-				if(menuTemp==0){
+				if(volume==0){
 					GameObject.Find ("volumeOnBtn").GetComponent<tk2dButton> ().enabled = true;
 				}
-				if(menuTemp==1){
+				if(volume==1){
 					GameObject.Find ("volumeOffBtn").GetComponent<tk2dButton> ().enabled = true;
 				}
 
@@ -94,7 +94,7 @@ public class experiment2 : MonoBehaviour {
 
 		void volumeOnBtn(){
 		GameObject.Find ("slide").GetComponent<AudioSource> ().Play ();
-			menuTemp = 1;
+			volume = 1;
 			AudioListener.volume = 1;
 			GameObject.Find ("volumeOnBtn").GetComponent<tk2dButton> ().enabled = false;
 			GameObject.Find ("volumeOffBtn").GetComponent<tk2dButton> ().enabled = true;
@@ -104,7 +104,7 @@ public class experiment2 : MonoBehaviour {
 
 		void volumeOffBtn(){
 		GameObject.Find ("slide").GetComponent<AudioSource> ().Play ();
-			menuTemp = 0;
+			volume = 0;
 			AudioListener.volume = 0;
 
 			GameObject.Find ("volumeOnBtn").GetComponent<tk2dButton> ().enabled = true;

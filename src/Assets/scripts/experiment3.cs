@@ -5,7 +5,7 @@ using UnityEngine.UI;
 public class experiment3 : MonoBehaviour
 {
 	bool menuFlag;
-	int menuTemp;
+	int volume;
 	public string str;
 	// Use this for initialization
 	IEnumerator Start ()
@@ -39,7 +39,7 @@ public class experiment3 : MonoBehaviour
 		GameObject.Find("bgSound").GetComponent<AudioSource>().volume = 0.3f;
 		yield return new WaitForSeconds(0.2f);
 		
-		menuTemp = 1;
+		volume = 1;
 		//menu flag off
 		menuFlag = false;
 		
@@ -71,11 +71,11 @@ public class experiment3 : MonoBehaviour
 			GameObject.Find("homeBtn").GetComponent<tk2dButton>().enabled = true;
 			GameObject.Find("moreGames").GetComponent<tk2dButton>().enabled = true;
 			
-			if(menuTemp == 0)
+			if(volume == 0)
 			{
 				GameObject.Find("volumeOnBtn").GetComponent<tk2dButton>().enabled = true;
 			}
-			if(menuTemp == 1)
+			if(volume == 1)
 			{
 				GameObject.Find("volumeOffBtn").GetComponent<tk2dButton>().enabled = true;
 			}
@@ -98,7 +98,7 @@ public class experiment3 : MonoBehaviour
 	void volumeOnBtn()
 	{
 		GameObject.Find("slide").GetComponent<AudioSource>().Play();
-		menuTemp = 1;
+		volume = 1;
 		AudioListener.volume = 1;
 		GameObject.Find("volumeOnBtn").GetComponent<tk2dButton>().enabled = false;
 		GameObject.Find("volumeOffBtn").GetComponent<tk2dButton>().enabled = true;
@@ -109,7 +109,7 @@ public class experiment3 : MonoBehaviour
 	void volumeOffBtn()
 	{
 		GameObject.Find("slide").GetComponent<AudioSource>().Play();
-		menuTemp = 0;
+		volume = 0;
 		AudioListener.volume = 0;
 		GameObject.Find("volumeOnBtn").GetComponent<tk2dButton>().enabled = true;
 		GameObject.Find("volumeOffBtn").GetComponent<tk2dButton>().enabled = false;

@@ -7,7 +7,7 @@ public class experiment4Script : MonoBehaviour
 
 	public GameObject openZip;///declaring a object of type GameObject which opens the zip of the bag
 	private bool menuFlag;///declaring a boolen variable which will take care of menu
-	private int menuTemp;///declaring an integer variable which will decide the volume On or Off
+	private int volume;///declaring an integer variable which will decide the volume On or Off
 	public string str;///declaring a string which takes input of the text which is supposed to be animated on the screens
 
 	// Use this for initialization
@@ -37,7 +37,7 @@ public class experiment4Script : MonoBehaviour
 			iTween.EaseType.easeInOutElastic, "islocal", true));//method to move the "table" to its target location
 		GameObject.Find ("bgSound").GetComponent<AudioSource> ().volume = 0.3f;/// sets the volume of background music to its normal volume
 		yield return new WaitForSeconds (0.2f);/// wait for some specific amount of seconds
-		menuTemp = 1;// sets the menuTemp to 1
+		volume = 1;// sets the volume to 1
 		iTween.ScaleTo (GameObject.Find ("buttons"), iTween.Hash ("x", 1.0f, "y", 1.0f, "time", 2.0f, "easetype", 
 			iTween.EaseType.easeInOutElastic, "islocal", true));/// method to scale the buttons
 		menuFlag = false;/// sets the boolean value to false in order to take care of the menu buttons
@@ -100,10 +100,10 @@ public class experiment4Script : MonoBehaviour
 			yield return new WaitForSeconds (1.0f);///wait for some specific amount of seconds
 			GameObject.Find ("homeBtn").GetComponent<tk2dButton> ().enabled = true;///enables the 2d tool toolkit buttons to open the menu
 			GameObject.Find ("moreGames").GetComponent<tk2dButton> ().enabled = true;///enables the 2d tool toolkit buttons to open the menu
-			if (menuTemp == 0) {
+			if (volume == 0) {
 				GameObject.Find ("volumeOnBtn").GetComponent<tk2dButton> ().enabled = true;///enables the 2d tool toolkit buttons to open the menu
 			}
-			if (menuTemp == 1) {
+			if (volume == 1) {
 				GameObject.Find ("volumeOffBtn").GetComponent<tk2dButton> ().enabled = true;///enables the 2d tool toolkit buttons to open the menu
 			}
 		} else {
@@ -134,7 +134,7 @@ public class experiment4Script : MonoBehaviour
 	void volumeOnBtn ()
 	{
 		GameObject.Find ("slide").GetComponent<AudioSource> ().Play ();/// indicator that the button has been pressed
-		menuTemp = 1;/// sets the variable "menuTemp" as 1
+		volume = 1;/// sets the variable "volume" as 1
 		AudioListener.volume = 1;/// sets the volume of AudioListener as 1 i.e. volume is turned on
 		GameObject.Find ("volumeOnBtn").GetComponent<tk2dButton> ().enabled = false;///different importance in menu
 		GameObject.Find ("volumeOffBtn").GetComponent<tk2dButton> ().enabled = true;///different importance in menu
@@ -146,7 +146,7 @@ public class experiment4Script : MonoBehaviour
 	void volumeOffBtn ()
 	{
 		GameObject.Find ("slide").GetComponent<AudioSource> ().Play ();/// indicator that the button has been pressed
-		menuTemp = 0;/// sets the variable "menuTemp" as 0
+		volume = 0;/// sets the variable "volume" as 0
 		AudioListener.volume = 0;/// sets the volume of AudioListener as 0 i.e. volume is turned off
 		GameObject.Find ("volumeOnBtn").GetComponent<tk2dButton> ().enabled = true;///different importance in menu
 		GameObject.Find ("volumeOffBtn").GetComponent<tk2dButton> ().enabled = false;///different importance in menu

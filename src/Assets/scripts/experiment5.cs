@@ -4,7 +4,7 @@ using UnityEngine.UI;
 
 public class experiment5 : MonoBehaviour {
 	private bool menuFlag;
-	private int menuTemp;
+	private int volume;
 	public string str;
 	
 	 IEnumerator Start () {
@@ -33,7 +33,7 @@ public class experiment5 : MonoBehaviour {
 		iTween.MoveTo(GameObject.Find("table"), iTween.Hash ("y",-3.63f ,"time", 1f,"easetype", iTween.EaseType.easeInOutElastic, "islocal", true));
 		GameObject.Find("bgSound").GetComponent<AudioSource>().volume=0.3f;
 		yield return new WaitForSeconds(0.2f);
-		menuTemp=1;
+		volume=1;
 		menuFlag=false;
 		GameObject.Find("screw").GetComponent<Animator>().enabled=false;
 		
@@ -62,10 +62,10 @@ public class experiment5 : MonoBehaviour {
 			yield return new WaitForSeconds(1f);
 			GameObject.Find("homeBtn").GetComponent<tk2dButton>().enabled=true;
 			GameObject.Find("moreGames").GetComponent<tk2dButton>().enabled=true;
-			if (menuTemp==0) {
+			if (volume==0) {
 				GameObject.Find("volumeOnBtn").GetComponent<tk2dButton>().enabled=true;
 			}
-			if (menuTemp==1) {
+			if (volume==1) {
 				GameObject.Find("volumeOffBtn").GetComponent<tk2dButton>().enabled=true;
 			}
 		} else {
@@ -85,7 +85,7 @@ public class experiment5 : MonoBehaviour {
 
 	void volumeOnBtn () {
 		GameObject.Find("slide").GetComponent<AudioSource>().Play();
-		menuTemp=1;
+		volume=1;
 		AudioListener.volume = 1.0f;
 		GameObject.Find("volumeOnBtn").GetComponent<tk2dButton>().enabled=false;
 		GameObject.Find("volumeOffBtn").GetComponent<tk2dButton>().enabled=true;
@@ -95,7 +95,7 @@ public class experiment5 : MonoBehaviour {
 	
 	void volumeOffBtn () {
 		GameObject.Find("slide").GetComponent<AudioSource>().Play();
-		menuTemp=0;
+		volume=0;
 		AudioListener.volume = 0;
 		GameObject.Find("volumeOnBtn").GetComponent<tk2dButton>().enabled=true;
 		GameObject.Find("volumeOffBtn").GetComponent<tk2dButton>().enabled=false;

@@ -4,7 +4,7 @@ using UnityEngine.UI;
 public class experiment6 : MonoBehaviour {
 
 	private bool menuFlag;
-	private int menuTemp;
+	private int volume;
 	public string str;
 	public string result;
 
@@ -37,7 +37,7 @@ public class experiment6 : MonoBehaviour {
 		iTween.MoveTo (GameObject.Find ("table"),iTween.Hash("y",-3.63f,"time",1,"easetype",iTween.EaseType.easeInOutElastic,"islocal",true));
 		GameObject.Find ("bgSound").GetComponent<AudioSource>().volume = 0.3f;
 		yield return new WaitForSeconds (0.2f);
-		menuTemp = 1;
+		volume = 1;
 		menuFlag = false;
 
 		GameObject.Find ("paisaa").GetComponent<tk2dButton>().enabled = false;
@@ -89,10 +89,10 @@ public class experiment6 : MonoBehaviour {
 			yield return new WaitForSeconds(1);
 			GameObject.Find ("homeBtn").GetComponent<tk2dButton>().enabled = true;
 			GameObject.Find ("moreGames").GetComponent<tk2dButton>().enabled = true;
-			if(menuTemp==0){
+			if(volume==0){
 				GameObject.Find ("volumeOnBtn").GetComponent<tk2dButton>().enabled = true;
 			}
-			if(menuTemp==1){
+			if(volume==1){
 				GameObject.Find ("volumeOffBtn").GetComponent<tk2dButton>().enabled = true;
 			}
 		}
@@ -111,7 +111,7 @@ public class experiment6 : MonoBehaviour {
 	}
 	void volumeOnBtn(){
 		GameObject.Find ("slide").GetComponent<AudioSource>().Play ();
-		menuTemp = 1;
+		volume = 1;
 		AudioListener.volume = 1;
 		GameObject.Find ("volumeOnBtn").GetComponent<tk2dButton>().enabled = false;
 		GameObject.Find ("volumeOffBtn").GetComponent<tk2dButton>().enabled = true;
@@ -120,7 +120,7 @@ public class experiment6 : MonoBehaviour {
 	}
 	void volumeOffBtn(){
 		GameObject.Find ("slide").GetComponent<AudioSource>().Play ();
-		menuTemp = 0;
+		volume = 0;
 		AudioListener.volume = 0;
 		GameObject.Find ("volumeOnBtn").GetComponent<tk2dButton>().enabled = true;
 		GameObject.Find ("volumeOffBtn").GetComponent<tk2dButton>().enabled = false;

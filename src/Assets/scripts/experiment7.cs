@@ -4,7 +4,7 @@ using UnityEngine.UI;
 public class experiment7 : MonoBehaviour {
 
 	private bool menuFlag;
-	private int menuTemp;
+	private int volume;
 	public string str;
 
 	// Use this for initialization
@@ -36,7 +36,7 @@ public class experiment7 : MonoBehaviour {
 		GameObject.Find ("bgSound").GetComponent<AudioSource>().volume = 0.3f;
 
 		yield return new WaitForSeconds (0.2f);
-		menuTemp = 1;
+		volume = 1;
 		menuFlag = false;
 		GameObject.Find ("animatedBaloon").GetComponent<Animator>().enabled = false;
 		iTween.ScaleTo (GameObject.Find ("buttons"),iTween.Hash("x",1f,"y",1f,"time",2,"easetype",iTween.EaseType.easeInOutElastic,"islocal",true));
@@ -79,10 +79,10 @@ public class experiment7 : MonoBehaviour {
 			yield return new WaitForSeconds(1);
 			GameObject.Find ("homeBtn").GetComponent<tk2dButton>().enabled = true;
 			GameObject.Find ("moreGames").GetComponent<tk2dButton>().enabled = true;
-			if(menuTemp==0){
+			if(volume==0){
 				GameObject.Find ("volumeOnBtn").GetComponent<tk2dButton>().enabled = true;
 			}
-			if(menuTemp==1){
+			if(volume==1){
 				GameObject.Find ("volumeOffBtn").GetComponent<tk2dButton>().enabled = true;
 			}
 		}
@@ -101,7 +101,7 @@ public class experiment7 : MonoBehaviour {
 	}
 	void volumeOnBtn(){
 		GameObject.Find ("slide").GetComponent<AudioSource>().Play ();
-		menuTemp = 1;
+		volume = 1;
 		AudioListener.volume = 1;
 		GameObject.Find ("volumeOnBtn").GetComponent<tk2dButton>().enabled = false;
 		GameObject.Find ("volumeOffBtn").GetComponent<tk2dButton>().enabled = true;
@@ -110,7 +110,7 @@ public class experiment7 : MonoBehaviour {
 	}
 	void volumeOffBtn(){
 		GameObject.Find ("slide").GetComponent<AudioSource>().Play ();
-		menuTemp = 0;
+		volume = 0;
 		AudioListener.volume = 0;
 		GameObject.Find ("volumeOnBtn").GetComponent<tk2dButton>().enabled = true;
 		GameObject.Find ("volumeOffBtn").GetComponent<tk2dButton>().enabled = false;

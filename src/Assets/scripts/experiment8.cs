@@ -7,7 +7,7 @@ public class experiment8 : MonoBehaviour {
 	public GameObject jarLiquid;
 	bool menuFlag;
 	bool jarFlag;
-	int menuTemp;
+	int volume;
 	public string str;
 	public string result; 
 
@@ -37,7 +37,7 @@ public class experiment8 : MonoBehaviour {
 		iTween.MoveTo(GameObject.Find("table"), iTween.Hash("y",-3.63f, "time",1.0f,"easetype", iTween.EaseType.easeInOutElastic,"islocal",true));
 		GameObject.Find("bgSound").GetComponent<AudioSource>().volume = 0.3f;
 		yield return new WaitForSeconds(0.2f);
-			menuTemp =1;
+			volume =1;
 			menuFlag = false;
 			jarFlag = false;
 			iTween.ScaleTo(GameObject.Find("buttons"), iTween.Hash("x",1.0f,"y",1.0f,"time",2.0f,"easetype", iTween.EaseType.easeInOutElastic,"islocal",true));
@@ -206,10 +206,10 @@ public class experiment8 : MonoBehaviour {
 			yield return new WaitForSeconds(1f);
 			GameObject.Find("homeBtn").GetComponent<tk2dButton>().enabled = true;
 			GameObject.Find("moreGames").GetComponent<tk2dButton>().enabled = true;
-			if(menuTemp == 0){
+			if(volume == 0){
 				GameObject.Find("volumeOnBtn").GetComponent<tk2dButton>().enabled = true;
 			}
-			if(menuTemp == 1){
+			if(volume == 1){
 				GameObject.Find("volumeOffBtn").GetComponent<tk2dButton>().enabled = true;
 			}
 		} else {
@@ -229,7 +229,7 @@ public class experiment8 : MonoBehaviour {
 	void volumeOnBtn ()
 	{
 		GameObject.Find("slide").GetComponent<AudioSource>().Play();
-		menuTemp =1;
+		volume =1;
 		AudioListener.volume = 1;
 		GameObject.Find("volumeOnBtn").GetComponent<tk2dButton>().enabled = false;
 		GameObject.Find("volumeOffBtn").GetComponent<tk2dButton>().enabled = true;
@@ -240,7 +240,7 @@ public class experiment8 : MonoBehaviour {
 	void volumeOffBtn ()
 	{
 		GameObject.Find("slide").GetComponent<AudioSource>().Play();
-		menuTemp =0;
+		volume =0;
 		AudioListener.volume = 0;
 		GameObject.Find("volumeOnBtn").GetComponent<tk2dButton>().enabled = true;
 		GameObject.Find("volumeOffBtn").GetComponent<tk2dButton>().enabled = false;
