@@ -155,12 +155,12 @@ public class experiment1Collider : MonoBehaviour {
 
 
 
-						int okay = PlayerPrefs.GetInt ("level");
-						if (okay <= 1) okay++;
-						PlayerPrefs.SetInt ("level", okay);
-						int check = PlayerPrefs.GetInt ("levelCheck");
-						check++;
-						PlayerPrefs.SetInt ("levelCheck", check);
+						int level = PlayerPrefs.GetInt ("level");
+						if (level <= 1) level++;
+						PlayerPrefs.SetInt ("level", level);
+						int levelCheck = PlayerPrefs.GetInt ("levelCheck");
+						levelCheck++;
+						PlayerPrefs.SetInt ("levelCheck", levelCheck);
 			
 			StartCoroutine(AnimateText1(result));
 		}

@@ -118,13 +118,13 @@ public class experiment2Collider : MonoBehaviour
 			GameObject.Find("SmokePar").GetComponent<ParticleSystem>().Play();
 			GameObject.Find("workDoneParticles").GetComponent<ParticleSystem>().Play();
 			
-			int okay = PlayerPrefs.GetInt("level");
-			if(okay <= 2) okay++;
-            PlayerPrefs.SetInt("level", okay);
+			int level = PlayerPrefs.GetInt("level");
+			if(level <= 2) level++;
+            PlayerPrefs.SetInt("level", level);
 			
-			int check = PlayerPrefs.GetInt("levelCheck");
-			check++;
-            PlayerPrefs.SetInt("levelCheck", check);
+			int levelCheck = PlayerPrefs.GetInt("levelCheck");
+			levelCheck++;
+            PlayerPrefs.SetInt("levelCheck", levelCheck);
 			StartCoroutine(AnimateText1(result));
 		}
 	}

@@ -173,12 +173,12 @@ public class experiment3Collider : MonoBehaviour
 		GameObject.Find ("melon3").GetComponent<SpriteRenderer> ().enabled = true;
 		yield return new WaitForSeconds(1f);
 		GameObject.Find ("workDoneParticles").GetComponent<ParticleSystem> ().Play ();
-		int okay = PlayerPrefs.GetInt ("level");
-		if (okay <= 3) okay++;
-		PlayerPrefs.SetInt ("level", okay);
-		int check = PlayerPrefs.GetInt ("levelCheck");
-		check++;
-		PlayerPrefs.SetInt ("levelCheck", check);
+		int level = PlayerPrefs.GetInt ("level");
+		if (level <= 3) level++;
+		PlayerPrefs.SetInt ("level", level);
+		int levelCheck = PlayerPrefs.GetInt ("levelCheck");
+		levelCheck++;
+		PlayerPrefs.SetInt ("levelCheck", levelCheck);
 		StartCoroutine (AnimateText1(result));
 
 	}

@@ -164,12 +164,12 @@ public class experiment4Collider : MonoBehaviour
 			yield return new WaitForSeconds (4.0f);///waits for some specific amount of seconds
 			GameObject.Find ("fireBurnSound").GetComponent<AudioSource> ().Stop ();///stops the fire sound
 			GameObject.Find ("workDoneParticles").GetComponent<ParticleSystem> ().Play ();///plays the particle effect on gameObject
-			int okay = PlayerPrefs.GetInt ("level");///getting the integer value from playerprefs
-			if (okay <= 4) okay++;///increments the value of okay by one, unless this level was cleared before
-			PlayerPrefs.SetInt ("level", okay);///Setting the new value of "level" to the playerprefs so that it could be accessed through all the scenes
-			int check = PlayerPrefs.GetInt ("levelCheck");///getting the integer value from playerprefs
-			check++;///increments the value of check by one
-			PlayerPrefs.SetInt ("levelCheck", check);///Setting the new value of "levelCheck" to the playerprefs so that it could be accessed through all the scenes
+			int level = PlayerPrefs.GetInt ("level");///getting the integer value from playerprefs
+			if (level <= 4) level++;///increments the value of level by one, unless this level was cleared before
+			PlayerPrefs.SetInt ("level", level);///Setting the new value of "level" to the playerprefs so that it could be accessed through all the scenes
+			int levelCheck = PlayerPrefs.GetInt ("levelCheck");///getting the integer value from playerprefs
+			levelCheck++;///increments the value of levelCheck by one
+			PlayerPrefs.SetInt ("levelCheck", levelCheck);///Setting the new value of "levelCheck" to the playerprefs so that it could be accessed through all the scenes
 			StartCoroutine (AnimateText1 (result));//method to animate the text in the window
 		}
 	}

@@ -213,12 +213,12 @@ public class experiment5Collider : MonoBehaviour
 			GameObject.Find("droppingParticle").GetComponent<ParticleSystem>().Play();
             GameObject.Find("workDoneParticles").GetComponent<ParticleSystem>().Play();
             GameObject.Find("waterDrops").GetComponent<AudioSource>().Play();
-            int okay = PlayerPrefs.GetInt("level");
-            if(okay <= 5) okay = okay + 1;
-            PlayerPrefs.SetInt("level", okay);
-            int check = PlayerPrefs.GetInt("levelCheck");
-            check = check + 1;
-            PlayerPrefs.SetInt("levelCheck", check);
+            int level = PlayerPrefs.GetInt("level");
+            if(level <= 5) level = level + 1;
+            PlayerPrefs.SetInt("level", level);
+            int levelCheck = PlayerPrefs.GetInt("levelCheck");
+            levelCheck = levelCheck + 1;
+            PlayerPrefs.SetInt("levelCheck", levelCheck);
             StartCoroutine(AnimateText1(result));
         }
 	}

@@ -57,8 +57,8 @@ public class experiment6 : MonoBehaviour {
 		GameObject.Find ("suckSound").GetComponent<AudioSource>().Play ();
 		yield return new WaitForSeconds(2);
 		GameObject.Find ("workDoneParticles").GetComponent<ParticleSystem>().Play ();
-		int okay = PlayerPrefs.GetInt ("level");if(okay <= 6) okay++;PlayerPrefs.SetInt ("level",okay);
-		int check = PlayerPrefs.GetInt ("levelCheck");check++;PlayerPrefs.SetInt ("levelCheck",check);
+		int level = PlayerPrefs.GetInt ("level");if(level <= 6) level++;PlayerPrefs.SetInt ("level",level);
+		int levelCheck = PlayerPrefs.GetInt ("levelCheck");levelCheck++;PlayerPrefs.SetInt ("levelCheck",levelCheck);
 		StartCoroutine (AnimateText1 (result));
 
 	}

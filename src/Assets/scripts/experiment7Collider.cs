@@ -107,13 +107,13 @@ public class experiment7Collider : MonoBehaviour {
 				
 				GameObject.Find ("workDoneParticles").GetComponent<ParticleSystem>().Play();
 				
-				int check = PlayerPrefs.GetInt("level");
-				if(check <= 7) check++;
-				PlayerPrefs.SetInt("level", check);
+				int level = PlayerPrefs.GetInt("level");
+				if(level <= 7) level++;
+				PlayerPrefs.SetInt("level", level);
 				
-				int checkLevel = PlayerPrefs.GetInt("levelCheck");
-				checkLevel++;
-				PlayerPrefs.SetInt("levelCheck",checkLevel);
+				int levelCheck = PlayerPrefs.GetInt("levelCheck");
+				levelCheck++;
+				PlayerPrefs.SetInt("levelCheck",levelCheck);
 				
 				StartCoroutine(AnimateText1(result));
 

@@ -135,12 +135,12 @@ public class experiment8 : MonoBehaviour {
 				i-= 0.01f;
 			}
 			GameObject.Find("workDoneParticles").GetComponent<ParticleSystem>().Play();
-				int okay = PlayerPrefs.GetInt("level");
-				if(okay <= 8) okay++;
-				PlayerPrefs.SetInt("level",okay);
-				int check =PlayerPrefs.GetInt("levelCheck");
-				check++;
-				PlayerPrefs.SetInt("levelCheck",check);
+				int level = PlayerPrefs.GetInt("level");
+				if(level <= 8) level++;
+				PlayerPrefs.SetInt("level",level);
+				int levelCheck =PlayerPrefs.GetInt("levelCheck");
+				levelCheck++;
+				PlayerPrefs.SetInt("levelCheck",levelCheck);
 			StartCoroutine(AnimateText1(result));
 		}
 		jarFlag = true;
