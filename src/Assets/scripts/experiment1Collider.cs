@@ -165,7 +165,7 @@ public class experiment1Collider : MonoBehaviour {
 			StartCoroutine(AnimateText1(result));
 		}
 
-		if (this.gameObject.transform.gameObject.name == "glassMilk" && col.gameObject.name == "stick") {
+		if (this.gameObject.name == "glassMilk" && col.gameObject.name == "stick") {
 						GameObject.Find ("waterDropSound").GetComponent<AudioSource> ().Stop ();
 						GameObject.Find ("glassMilk").GetComponent<BoxCollider> ().enabled = false;
 						GameObject.Find ("hitGlass").GetComponent<ParticleSystem> ().Play ();

@@ -16,7 +16,7 @@ public class experiment4Collider : MonoBehaviour
 	/*Function to trigger something when our gameObject collides with another gameObject*/
 	IEnumerator OnTriggerEnter (Collider col)
 	{
-		if (gameObject.transform.gameObject.name == "standCollider" && col.gameObject.name == "stand") {///condition to check that the target is attained
+		if (gameObject.name == "standCollider" && col.gameObject.name == "stand") {///condition to check that the target is attained
 			GameObject.Find ("slide").GetComponent<AudioSource> ().Play ();//audio to indicate that the object has a target location
 			GameObject.Find ("tikTik").GetComponent<AudioSource> ().Stop ();//stops an ongoing audio when the object has a target location
 			GameObject.Find ("indicator").GetComponent<SpriteRenderer> ().enabled = false;//disabling the Sprite renderer component to hide object
@@ -42,7 +42,7 @@ public class experiment4Collider : MonoBehaviour
 			GameObject.Find ("flask").AddComponent<Drag> ();///activates drag script to make "flask" follow finger
 		}
 
-		if (gameObject.transform.gameObject.name == "flaskCollider" && col.gameObject.name == "flask") {///condition to check that the target is attained
+		if (gameObject.name == "flaskCollider" && col.gameObject.name == "flask") {///condition to check that the target is attained
 			GameObject.Find ("slide").GetComponent<AudioSource> ().Play ();///audio to indicate that the object has a target location
 			GameObject.Find ("tikTik").GetComponent<AudioSource> ().Stop ();///stops an ongoing audio when the object has a target location
 			GameObject.Find ("indicator").GetComponent<SpriteRenderer> ().enabled = false;///disabling the Sprite renderer component to hide object
@@ -70,7 +70,7 @@ public class experiment4Collider : MonoBehaviour
 			GameObject.Find ("bag").AddComponent<Drag> ();///activates drag script to make "bag" follow finger
 		}
 
-		if (gameObject.transform.gameObject.name == "waterFlaskCollider" && col.gameObject.name == "waterFlask") {///condition to check that the target is attained
+		if (gameObject.name == "waterFlaskCollider" && col.gameObject.name == "waterFlask") {///condition to check that the target is attained
 			GameObject.Find ("slide").GetComponent<AudioSource> ().Play ();///audio to indicate that the object has a target location
 			GameObject.Find ("tikTik").GetComponent<AudioSource> ().Stop ();///stops an ongoing audio when the object has a target location
 			GameObject.Find ("indicator").GetComponent<SpriteRenderer> ().enabled = false;///disabling the Sprite renderer component to hide object
@@ -121,7 +121,7 @@ public class experiment4Collider : MonoBehaviour
 			GameObject.Find ("pencil").AddComponent<Drag> ();///activates the Drag script
 		}
 
-		if (gameObject.transform.gameObject.name == "bagCollider" && col.gameObject.name == "bag") {///condition to check that the target is attained
+		if (gameObject.name == "bagCollider" && col.gameObject.name == "bag") {///condition to check that the target is attained
 			GameObject.Find ("slide").GetComponent<AudioSource> ().Play ();///audio to indicate that the object has a target location
 			GameObject.Find ("tikTik").GetComponent<AudioSource> ().Stop ();//stops an ongoing audio when the object has a target location
 			GameObject.Find ("indicator").GetComponent<SpriteRenderer> ().enabled = false;///disabling the Sprite renderer component to hide object
@@ -144,7 +144,7 @@ public class experiment4Collider : MonoBehaviour
 				iTween.EaseType.linear, "looptype", iTween.LoopType.pingPong, "islocal", true));///method to scale the "zipBtn" by some specific amount in x-axis and y-axis applied in a ping pong way
 		}
 
-		if (gameObject.transform.gameObject.name == "pencilCollider" && col.gameObject.name == "pencil") {///condition to check that the target is attained
+		if (gameObject.name == "pencilCollider" && col.gameObject.name == "pencil") {///condition to check that the target is attained
 			GameObject.Find ("slide").GetComponent<AudioSource> ().Play ();
 			GameObject.Find ("tikTik").GetComponent<AudioSource> ().Stop ();//stops an ongoing audio when the object has a target location
 			GameObject.Find ("indicator").GetComponent<SpriteRenderer> ().enabled = false;///disabling the Sprite renderer component to hide object

@@ -99,7 +99,7 @@ public class experiment8Collider : MonoBehaviour {
 
 		}
 
-		if (gameObject.transform.gameObject.name == "candleCollider" && col.gameObject.name == "lighterExp8")
+		if (gameObject.name == "candleCollider" && col.gameObject.name == "lighterExp8")
 		{
 			GameObject.Find ("tikTik").GetComponent<AudioSource> ().Stop ();
 			GameObject.Find ("slide").GetComponent<AudioSource> ().Play ();
