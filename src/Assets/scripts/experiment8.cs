@@ -59,9 +59,9 @@ public class experiment8 : MonoBehaviour {
 		iTween.RotateTo(GameObject.Find("spoon1"), iTween.Hash("z",0f,"time",1.0f,"easetype",iTween.EaseType.linear,"islocal",true));
 		float i = 0f;
 		while (i <= 1f) {
-			foreach(GameObject cell in GameObject.FindGameObjectsWithTag("spoonPieces"))
+			foreach(GameObject piece in GameObject.FindGameObjectsWithTag("spoonPieces"))
 			{
-				cell.GetComponent<SpriteRenderer>().color = new Color(1,1,1,i);
+				piece.GetComponent<SpriteRenderer>().color = new Color(1,1,1,i);
 			}
 			if(i>=0.2f && !GameObject.Find("glueSound").GetComponent<AudioSource>().isPlaying)
 			{
@@ -127,9 +127,9 @@ public class experiment8 : MonoBehaviour {
 			GameObject.Find("smoking").GetComponent<ParticleSystem>().Play();
 			float i = 1f;
 			while (i >= 0f) {
-				foreach(GameObject cell in GameObject.FindGameObjectsWithTag("spoonPieces"))
+				foreach(GameObject piece in GameObject.FindGameObjectsWithTag("spoonPieces"))
 				{
-					cell.GetComponent<SpriteRenderer>().color = new Color(i,i,i,1);
+					piece.GetComponent<SpriteRenderer>().color = new Color(i,i,i,1);
 				}
 				yield return new WaitForSeconds (0.01f);
 				i-= 0.01f;
