@@ -23,6 +23,7 @@ public class StartTests
 		Assert.Equal (-3.73f, GameObject.Find ("table").transform.localPosition.y, 3);
 		Assert.Equal (-2.87f, GameObject.Find ("character2").transform.localPosition.x, 3);
 		Assert.Equal (1f, GameObject.Find ("play").transform.localScale.x, 3);
+		Assert.True (GameObject.Find ("character3").GetComponent<Animator> ().enabled);
 	}
 
 	[Fact]

@@ -18,7 +18,7 @@ public class mainPageScript : MonoBehaviour {
 		yield return new WaitForSeconds(0.2f);
 		iTween.MoveTo(GameObject.Find("character2"),iTween.Hash("x",-2.87f,"time",1f,"easetype",iTween.EaseType.easeInOutElastic,"islocal",true));
 		yield return new WaitForSeconds(0.5f);
-		GameObject.Find("character3").GetComponent<Animator>().enabled=false;
+		GameObject.Find("character3").GetComponent<Animator>().enabled=true;
 		iTween.MoveTo(GameObject.Find("tittle"),iTween.Hash("x",-2.16f,"y",2.3f,"time",1f,"easetype",iTween.EaseType.easeInOutElastic,"islocal",true));
 		iTween.ScaleTo(GameObject.Find("moreGames"),iTween.Hash("x",1f,"y",1f,"time",0.5f,"easetype",iTween.EaseType.easeInBounce,"islocal",true));
 		iTween.ScaleTo(GameObject.Find("rateUs"),iTween.Hash("x",1f,"y",1f,"time",0.5f,"easetype",iTween.EaseType.easeInBounce,"islocal",true));
