@@ -110,6 +110,16 @@ public class ExperimentTests
 		Game.AssertDone (Scenes.results [3]);
 	}
 
+	// The balloon, once dropped, switches its own collider off, as each step before it does.
+	[Fact]
+	public void Experiment5sBaloonStepSwitchesOffTheBaloonCollider ()
+	{
+		Game.Start ("5");
+		Game.Play ("wait 10");
+		Game.Play (steps [5] [0..13]);
+		Assert.False (GameObject.Find ("baloonCollider").GetComponent<BoxCollider> ().enabled);
+	}
+
 	[Fact]
 	public void Experiment8sFirstJarCapPressOpensTheJarWithoutEndingIt ()
 	{

@@ -189,7 +189,7 @@ public class experiment5Collider : MonoBehaviour
 			GameObject.Find("tikTik").GetComponent<AudioSource>().Stop();
 			GameObject.Find("slide").GetComponent<AudioSource>().Play();
 			col.gameObject.GetComponent<BoxCollider>().enabled = false;
-			GameObject.Find("jugCollider").GetComponent<BoxCollider>().enabled = false;
+			GameObject.Find("baloonCollider").GetComponent<BoxCollider>().enabled = false;
 			Destroy(col.gameObject.GetComponent<Drag>());
 			iTween.RotateTo(GameObject.Find("baloon"), iTween.Hash("z", 0f , "time", 1f, "easetype", iTween.EaseType.linear, "islocal", true));
 			iTween.MoveTo(GameObject.Find("baloon"), iTween.Hash("x", 0.67f, "y", 1.1f , "time", 1f, "easetype", iTween.EaseType.linear, "islocal", true));
